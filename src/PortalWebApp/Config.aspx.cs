@@ -8,13 +8,10 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Configuration;
-using PortalWebApp.PortalWebAppDataSetTableAdapters;
 using System.DirectoryServices;
-using System.DirectoryServices.ActiveDirectory;
 using System.Management;
 using System.Reflection;
 using System.Security.Cryptography;
-using SMTP.Net;
 
 namespace PortalWebApp
 {

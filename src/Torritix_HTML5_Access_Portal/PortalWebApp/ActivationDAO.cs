@@ -1,4 +1,3 @@
-using PortalWebApp.PortalWebAppDataSetTableAdapters;
 using System;
 using System.Collections.Generic;
 using System.Configuration;

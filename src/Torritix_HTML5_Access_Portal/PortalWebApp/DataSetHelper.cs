@@ -61,6 +61,7 @@ namespace PortalWebApp
                 {
 
                 }
+                fiDataFile.Refresh();
                 if (fiDataFile.Exists)
                     return !fiDataFile.IsReadOnly;
                 else

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.SqlClient;
-using PortalWebApp.PortalWebAppDataSetTableAdapters;
 using System.Web.Security;
 
 namespace PortalWebApp

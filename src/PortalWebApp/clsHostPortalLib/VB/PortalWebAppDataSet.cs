@@ -315,6 +315,7 @@ namespace PortalWebApp
 			fkc.AcceptRejectRule = AcceptRejectRule.None;
 			fkc.DeleteRule = Rule.Cascade;
 			fkc.UpdateRule = Rule.Cascade;
+			this.Relations.Add(new DataRelation("FK_Users_UserAccess", new DataColumn[] { this.tableUsers.UserNameColumn }, new DataColumn[] { this.tableUserAccess.UserNameColumn }, false));
 		}
 
 		[DebuggerNonUserCode]
