@@ -12,7 +12,7 @@ FASTCGI_PORT=${FASTCGI_PORT:-$((PORT + 1))}
 SITE=$(cd "${SITE:-$here/src/PortalWebApp}" && pwd)
 export PORTAL_DIRECTORY_FILE=${PORTAL_DIRECTORY_FILE:-$here/stubs/directory.ldif}
 [ "${NO_BUILD:-}" = 1 ] || dotnet build "$here/src/PortalWebApp.csproj" -nologo -v q >&2
-run=$(mktemp -d)
+run=$(mktemp -d) && chmod 755 "$run"
 sed -e "s|@RUN@|$run|g; s|@PORT@|$PORT|g; s|@FASTCGI_PORT@|$FASTCGI_PORT|g; s|@SITE@|$SITE|g" "$here/host/nginx.conf" > "$run/nginx.conf"
 fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FASTCGI_PORT" > "$run/fastcgi.log" 2>&1 &
 fastcgi=$!
