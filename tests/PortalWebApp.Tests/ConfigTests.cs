@@ -242,6 +242,12 @@ namespace PortalWebApp.Tests
             Assert.Contains("Status: Active", admin.Text);
             admin.Click("Wizard1$btnDeactivate");
             Assert.Contains("Status: Inactive", admin.Text);
+
+            string dataFile = Path.Combine(this.Site.Folder, "data/PortalDataSet.xml");
+            File.WriteAllText(dataFile, Regex.Replace(File.ReadAllText(dataFile),
+                "(<SettingName>EvaluationExpiration</SettingName>\\s*<SettingValue>)[^<]*", "${1}" + System.DateTime.Today.AddYears(1)));
+            Step(admin, 9);
+            Assert.Contains("Evaluation license has been tempered with", admin.Text);
         }
     }
 }
