@@ -35,8 +35,9 @@ namespace PortalWebApp
             var granted = from a in ds.UserAccess
                           where a.UserName.Equals(username, StringComparison.CurrentCultureIgnoreCase)
                           select a.HostId;
+            var grantedIds = granted.ToList();
             var result = from h in HostDAO.Select()
-                         where h.Global || granted.Contains(h.HostId)
+                         where h.Global || grantedIds.Contains(h.HostId)
                          select new UserAccessDetailed(username, h.HostId, h.Label, h.ExternalAddress, h.InternalAddress, h.Icon, h.Type, isInternal);
             return result.ToList();
         }
