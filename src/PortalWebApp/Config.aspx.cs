@@ -19,15 +19,16 @@ namespace PortalWebApp
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            //the administrator only, on every entrance and postback
+            if (!this.Context.User.Identity.Name.Equals(GeneralSettingsDAO.Select("AdminUsername"), StringComparison.CurrentCultureIgnoreCase))
+            {
+                this.Response.Redirect("Default.aspx");
+            }
+
             //loaded on first entrance
             if (!this.Page.IsPostBack)
             {
                 this.lblProductVersion.Text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-
-                if (!this.Context.User.Identity.Name.Equals(GeneralSettingsDAO.Select("AdminUsername"), StringComparison.CurrentCultureIgnoreCase))
-                {
-                    this.Response.Redirect("Default.aspx");
-                }
 
                 this.Wizard1.HeaderText = this.Wizard1.ActiveStep.Name;
                 this.RefreshStep();                
@@ -147,7 +148,7 @@ namespace PortalWebApp
             keysValues.Add("AdminUsername", this.txtAdminUsername.Text);
 
             if (!string.IsNullOrEmpty(this.txtAdminPassword.Text)) {
-                keysValues.Add("AdminPassword", this.txtAdminPassword.Text);
+                keysValues.Add("AdminPassword", Default.HashPassword(this.txtAdminPassword.Text, null));
             }
 
             keysValues.Add("InternalAddresses", this.txtInternalAddresses.Text);

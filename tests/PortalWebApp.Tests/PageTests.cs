@@ -117,6 +117,10 @@ namespace PortalWebApp.Tests
             Assert.DoesNotContain("Config.aspx", alice.Html);
             alice.Get("Config.aspx");
             Assert.EndsWith("/Default.aspx", alice.Url);
+            alice.Html = admin.Html;
+            alice.Url = admin.Url;
+            alice.Click("Wizard1$btnDeactivate");
+            Assert.EndsWith("/Default.aspx", alice.Url);
 
             var bob = new Browser(this.Site);
             bob.SignIn("bob", "bob-secret");

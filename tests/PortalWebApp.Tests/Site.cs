@@ -102,9 +102,9 @@ namespace PortalWebApp.Tests
             this.client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
         }
 
-        public string Html { get; private set; }
+        public string Html { get; set; }
 
-        public string Url { get; private set; }
+        public string Url { get; set; }
 
         /// <summary>
         /// The page as a person reads it: text without tags, blanks folded
