@@ -4,6 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using System.Linq;
+using System.Security.Cryptography;
 
 namespace PortalWebApp
 {
@@ -25,13 +26,30 @@ namespace PortalWebApp
 
             return isAdmin;
         }
+
+        /// <summary>
+        /// Salted PBKDF2 hash of a password, the form in which the AdminPassword setting is stored
+        /// </summary>
+        /// <param name="password">Password to hash</param>
+        /// <param name="salt">Base64 salt of a stored hash; null for a new random salt</param>
+        /// <returns>"PBKDF2$", the Base64 salt, "$" and the Base64 hash</returns>
+        public static string HashPassword(string password, string salt)
+        {
+            using (Rfc2898DeriveBytes pbkdf2 = (salt == null) ? new Rfc2898DeriveBytes(password, 16, 10000, HashAlgorithmName.SHA256)
+                                                              : new Rfc2898DeriveBytes(password, Convert.FromBase64String(salt), 10000, HashAlgorithmName.SHA256))
+            {
+                return String.Format("PBKDF2${0}${1}", Convert.ToBase64String(pbkdf2.Salt), Convert.ToBase64String(pbkdf2.GetBytes(32)));
+            }
+        }
+
         protected void Authenticate(object sender, AuthenticateEventArgs e)
         {
             Login login = (Login)sender;
 
-            // if the admin info is correct let the user through
+            // if the admin info is correct let the user through (a password set in the wizard is stored hashed, the Web.config default as it is)
+            string adminPassword = GeneralSettingsDAO.Select("AdminPassword");
             if (login.UserName.Equals(GeneralSettingsDAO.Select("AdminUsername"), StringComparison.CurrentCultureIgnoreCase) &&
-                login.Password.Equals(GeneralSettingsDAO.Select("AdminPassword")))
+                (adminPassword.StartsWith("PBKDF2$") ? HashPassword(login.Password, adminPassword.Split('$')[1]).Equals(adminPassword) : login.Password.Equals(adminPassword)))
             {
                 e.Authenticated = true;
             }

@@ -54,6 +54,7 @@ namespace PortalWebApp.Tests
             Assert.Equal("Acme Access", admin.Fields()["Wizard1$txtPortalName"]);
             Assert.Equal("EXAMPLE", admin.Fields()["Wizard1$txtActiveDirectory"]);
             admin.Click(Next, Values("Wizard1$txtAdminPassword", ""));
+            Assert.DoesNotContain("s3cret", File.ReadAllText(Path.Combine(this.Site.Folder, "data/PortalDataSet.xml")));
 
             var browser = new Browser(this.Site);
             browser.SignIn("admin", "admin");
