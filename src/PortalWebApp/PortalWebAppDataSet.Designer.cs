@@ -246,7 +246,7 @@ namespace PortalWebApp
 		protected override XmlSchema GetSchemaSerializable()
 		{
 			MemoryStream stream = new MemoryStream();
-			this.WriteXmlSchema(new XmlTextWriter(stream, (Encoding)null));
+			this.WriteXmlSchema(new XmlTextWriter(stream, null));
 			stream.Position = 0L;
 			return XmlSchema.Read(new XmlTextReader(stream), null);
 		}
@@ -816,8 +816,7 @@ namespace PortalWebApp
 			public GeneralSettingsRow AddGeneralSettingsRow(string SettingName, string SettingValue)
 			{
 				GeneralSettingsRow generalSettingsRow = (GeneralSettingsRow)this.NewRow();
-				object[] settingName = new object[] { SettingName, SettingValue };
-				generalSettingsRow.ItemArray = settingName;
+				generalSettingsRow.ItemArray = new object[] { SettingName, SettingValue };
 				this.Rows.Add(generalSettingsRow);
 				return generalSettingsRow;
 			}
@@ -825,9 +824,9 @@ namespace PortalWebApp
 			[DebuggerNonUserCode]
 			public override DataTable Clone()
 			{
-				PortalWebAppDataSet.GeneralSettingsDataTable locale = (PortalWebAppDataSet.GeneralSettingsDataTable)base.Clone();
-				((GeneralSettingsDataTable)locale).InitVars();
-				return (DataTable)locale;
+				PortalWebAppDataSet.GeneralSettingsDataTable clone = (PortalWebAppDataSet.GeneralSettingsDataTable)base.Clone();
+				clone.InitVars();
+				return clone;
 			}
 
 			[DebuggerNonUserCode]
@@ -1202,8 +1201,7 @@ namespace PortalWebApp
 			public HostsRow AddHostsRow(string Label, string ExternalAddress, string InternalAddress, string Icon, string Type, bool Global)
 			{
 				HostsRow hostsRow = (HostsRow)this.NewRow();
-				object[] label = new object[] { null, Label, ExternalAddress, InternalAddress, Icon, Type, Global };
-				hostsRow.ItemArray = label;
+				hostsRow.ItemArray = new object[] { null, Label, ExternalAddress, InternalAddress, Icon, Type, Global };
 				this.Rows.Add(hostsRow);
 				return hostsRow;
 			}
@@ -1212,8 +1210,8 @@ namespace PortalWebApp
 			public override DataTable Clone()
 			{
 				PortalWebAppDataSet.HostsDataTable clone = (PortalWebAppDataSet.HostsDataTable)base.Clone();
-				((HostsDataTable)clone).InitVars();
-				return (DataTable)clone;
+				clone.InitVars();
+				return clone;
 			}
 
 			[DebuggerNonUserCode]
@@ -1253,7 +1251,7 @@ namespace PortalWebApp
 				base.Columns.Add(this.columnGlobal);
 				this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnHostId }, false));
 				this.columnHostId.AutoIncrement = true;
-				this.columnHostId.AutoIncrementSeed = (long)1;
+				this.columnHostId.AutoIncrementSeed = 1;
 				this.columnHostId.AllowDBNull = false;
 				this.columnHostId.Unique = true;
 				this.columnLabel.MaxLength = 256;
@@ -1796,8 +1794,7 @@ namespace PortalWebApp
 			public LinksRow AddLinksRow(string Label, string Url, string LongLabel)
 			{
 				LinksRow linksRow = (LinksRow)this.NewRow();
-				object[] label = new object[] { null, Label, Url, LongLabel };
-				linksRow.ItemArray = label;
+				linksRow.ItemArray = new object[] { null, Label, Url, LongLabel };
 				this.Rows.Add(linksRow);
 				return linksRow;
 			}
@@ -1806,8 +1803,8 @@ namespace PortalWebApp
 			public override DataTable Clone()
 			{
 				PortalWebAppDataSet.LinksDataTable clone = (PortalWebAppDataSet.LinksDataTable)base.Clone();
-				((LinksDataTable)clone).InitVars();
-				return (DataTable)clone;
+				clone.InitVars();
+				return clone;
 			}
 
 			[DebuggerNonUserCode]
@@ -1838,7 +1835,7 @@ namespace PortalWebApp
 				base.Columns.Add(this.columnLongLabel);
 				this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnLinkId }, false));
 				this.columnLinkId.AutoIncrement = true;
-				this.columnLinkId.AutoIncrementSeed = (long)1;
+				this.columnLinkId.AutoIncrementSeed = 1;
 				this.columnLinkId.Unique = true;
 				this.columnLabel.MaxLength = 128;
 				this.columnUrl.MaxLength = 512;
@@ -2281,8 +2278,7 @@ namespace PortalWebApp
 			public UserAccessRow AddUserAccessRow(int HostId, string UserName)
 			{
 				UserAccessRow userAccessRow = (UserAccessRow)this.NewRow();
-				object[] hostId = new object[] { HostId, UserName };
-				userAccessRow.ItemArray = hostId;
+				userAccessRow.ItemArray = new object[] { HostId, UserName };
 				this.Rows.Add(userAccessRow);
 				return userAccessRow;
 			}
@@ -2291,8 +2287,8 @@ namespace PortalWebApp
 			public override DataTable Clone()
 			{
 				PortalWebAppDataSet.UserAccessDataTable clone = (PortalWebAppDataSet.UserAccessDataTable)base.Clone();
-				((UserAccessDataTable)clone).InitVars();
-				return (DataTable)clone;
+				clone.InitVars();
+				return clone;
 			}
 
 			[DebuggerNonUserCode]
@@ -2653,8 +2649,7 @@ namespace PortalWebApp
 			public UsersRow AddUsersRow(string UserName, string LogoImage)
 			{
 				UsersRow usersRow = (UsersRow)this.NewRow();
-				object[] userName = new object[] { UserName, LogoImage };
-				usersRow.ItemArray = userName;
+				usersRow.ItemArray = new object[] { UserName, LogoImage };
 				this.Rows.Add(usersRow);
 				return usersRow;
 			}
@@ -2663,8 +2658,8 @@ namespace PortalWebApp
 			public override DataTable Clone()
 			{
 				PortalWebAppDataSet.UsersDataTable clone = (PortalWebAppDataSet.UsersDataTable)base.Clone();
-				((UsersDataTable)clone).InitVars();
-				return (DataTable)clone;
+				clone.InitVars();
+				return clone;
 			}
 
 			[DebuggerNonUserCode]
