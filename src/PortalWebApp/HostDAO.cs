@@ -56,15 +56,14 @@ namespace PortalWebApp
         public static void Insert(string externalAddress, string internalAddress, string label, string icon, string type, bool global)
         {
             var ds = DataSetHelper.GetData();
-            var dt = ds.Hosts;
-            var user = ds.Hosts.NewHostsRow();
-            user.ExternalAddress = externalAddress;
-            user.InternalAddress = internalAddress;
-            user.Label = label;
-            user.Icon = icon;
-            user.Type = type;
-            user.Global = global;
-            ds.Hosts.AddHostsRow(user);
+            var host = ds.Hosts.NewHostsRow();
+            host.ExternalAddress = externalAddress;
+            host.InternalAddress = internalAddress;
+            host.Label = label;
+            host.Icon = icon;
+            host.Type = type;
+            host.Global = global;
+            ds.Hosts.AddHostsRow(host);
             DataSetHelper.SaveData(ds);
         }
 

@@ -74,7 +74,6 @@ namespace PortalWebApp
         public static void Insert(string label, string longlabel, string url)
         {
             PortalWebAppDataSet ds = DataSetHelper.GetData();
-            var links = ds.Links;
             PortalWebAppDataSet.LinksRow row = ds.Links.NewLinksRow();
             row.Label = label;
             row.LongLabel = longlabel;

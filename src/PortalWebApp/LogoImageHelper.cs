@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using PortalWebApp;
 using System.IO;
 
 
@@ -25,10 +24,10 @@ namespace PortalWebApp
 
         public static void Delete(string name)
         {
-            var dt = DataSetHelper.GetData();
-            var rowCount = from t in dt.Users where t.LogoImage.Equals(name, StringComparison.CurrentCultureIgnoreCase) select t;
-            var ds = GeneralSettingsDAO.Select("LogoImage");
-            if (rowCount.Count() == 0 && !ds.Equals(name, StringComparison.CurrentCultureIgnoreCase))
+            var ds = DataSetHelper.GetData();
+            var users = from t in ds.Users where t.LogoImage.Equals(name, StringComparison.CurrentCultureIgnoreCase) select t;
+            var defaultLogoImage = GeneralSettingsDAO.Select("LogoImage");
+            if (users.Count() == 0 && !defaultLogoImage.Equals(name, StringComparison.CurrentCultureIgnoreCase))
             {
                 string fullPath = DirectoryPath + "/" + name;
                 if (File.Exists(fullPath))
