@@ -46,11 +46,11 @@ namespace PortalWebApp
         /// Constructor for ActivationMessage.
         /// </summary>
         /// <param name="message">Message.</param>
-        /// <param name="StepId">Step id.</param>
-        public ActivationMessage(string message, int StepId)
+        /// <param name="stepId">Step id.</param>
+        public ActivationMessage(string message, int stepId)
         {
             this._message = message;
-            this._stepId = StepId;
+            this._stepId = stepId;
         }
     }
 }

@@ -22,9 +22,7 @@ namespace PortalWebApp
 
         public bool IsAdmin()
         {
-            bool isAdmin = (this.Context.User.Identity.Name.Equals(GeneralSettingsDAO.Select("AdminUsername"), StringComparison.CurrentCultureIgnoreCase));
-
-            return isAdmin;
+            return this.Context.User.Identity.Name.Equals(GeneralSettingsDAO.Select("AdminUsername"), StringComparison.CurrentCultureIgnoreCase);
         }
 
         /// <summary>
