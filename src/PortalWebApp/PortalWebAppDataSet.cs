@@ -8,9 +8,9 @@ namespace PortalWebApp
     {
         public static EnumerableRowCollection<PortalWebAppDataSet.UsersRow> Select()
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            var q = from t in spds.Users
+            var q = from t in ds.Users
                     orderby t.UserName
                     select t;
 
@@ -19,9 +19,9 @@ namespace PortalWebApp
 
         public static PortalWebAppDataSet.UsersRow Select(String username)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            var q = from t in spds.Users
+            var q = from t in ds.Users
                     where t.UserName.Equals(username, StringComparison.CurrentCultureIgnoreCase)
                     select t;
 
@@ -30,18 +30,18 @@ namespace PortalWebApp
 
         public static void Delete(PortalWebAppDataSet.UsersRow row)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            spds.Users.RemoveUsersRow(row);
+            ds.Users.RemoveUsersRow(row);
 
-            DataSetHelper.SaveData(spds);
+            DataSetHelper.SaveData(ds);
         }
 
         public static void Delete(String username)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            PortalWebAppDataSet.UsersDataTable table = spds.Users;
+            PortalWebAppDataSet.UsersDataTable table = ds.Users;
 
             var q = from t in table
                     where t.UserName.Equals(username, StringComparison.CurrentCultureIgnoreCase)
@@ -49,16 +49,16 @@ namespace PortalWebApp
 
             PortalWebAppDataSet.UsersRow row = q.SingleOrDefault<PortalWebAppDataSet.UsersRow>();
 
-            spds.Users.RemoveUsersRow(row);
+            ds.Users.RemoveUsersRow(row);
 
-            DataSetHelper.SaveData(spds);
+            DataSetHelper.SaveData(ds);
         }
 
         public static void Update(String username, String logoimage)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            PortalWebAppDataSet.UsersDataTable table = spds.Users;
+            PortalWebAppDataSet.UsersDataTable table = ds.Users;
 
             var q = from t in table
                     where t.UserName.Equals(username, StringComparison.CurrentCultureIgnoreCase)
@@ -67,16 +67,16 @@ namespace PortalWebApp
 
             row.LogoImage = logoimage;
 
-            spds.Users.AcceptChanges();
+            ds.Users.AcceptChanges();
 
-            DataSetHelper.SaveData(spds);
+            DataSetHelper.SaveData(ds);
         }
 
         public static void Insert(String username, String logoimage)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            PortalWebAppDataSet.UsersDataTable table = spds.Users;
+            PortalWebAppDataSet.UsersDataTable table = ds.Users;
 
             var q = from t in table
                     where t.UserName.Equals(username, StringComparison.CurrentCultureIgnoreCase)
@@ -84,13 +84,13 @@ namespace PortalWebApp
 
             if (q == null || q.Count() == 0)
             {
-                PortalWebAppDataSet.UsersRow row = spds.Users.NewUsersRow();
+                PortalWebAppDataSet.UsersRow row = ds.Users.NewUsersRow();
 
                 row.UserName = username;
                 row.LogoImage = logoimage;
-                spds.Users.AddUsersRow(row);
+                ds.Users.AddUsersRow(row);
 
-                DataSetHelper.SaveData(spds);
+                DataSetHelper.SaveData(ds);
             }
             else
             {
@@ -100,9 +100,9 @@ namespace PortalWebApp
 
         public static EnumerableRowCollection<UserWithHostCount> SelectWithHostCount()
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
 
-            var q = from u in spds.Users
+            var q = from u in ds.Users
                     select new UserWithHostCount(u.UserName, u.GetChildRows("FK_Users_UserAccess").Count());
 
             return q;
@@ -137,8 +137,8 @@ namespace PortalWebApp
     {
         public static String Select(String setting)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
-            PortalWebAppDataSet.GeneralSettingsDataTable table = spds.GeneralSettings;
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
+            PortalWebAppDataSet.GeneralSettingsDataTable table = ds.GeneralSettings;
 
             var q = from t in table
                     where t.SettingName == setting
@@ -157,8 +157,8 @@ namespace PortalWebApp
 
         public static void Update(System.Collections.Hashtable values)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
-            PortalWebAppDataSet.GeneralSettingsDataTable table = spds.GeneralSettings;
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
+            PortalWebAppDataSet.GeneralSettingsDataTable table = ds.GeneralSettings;
 
             foreach (String setting in values.Keys)
             {
@@ -171,7 +171,7 @@ namespace PortalWebApp
                 {
                     row.SettingValue = (String)values[setting];
 
-                    spds.Hosts.AcceptChanges();
+                    ds.Hosts.AcceptChanges();
                 }
                 else
                 {
@@ -183,13 +183,13 @@ namespace PortalWebApp
                     table.AddGeneralSettingsRow(row);
                 }
             }
-            DataSetHelper.SaveData(spds);
+            DataSetHelper.SaveData(ds);
         }
 
         public static void Update(String setting, String value)
         {
-            PortalWebAppDataSet spds = DataSetHelper.GetData();
-            PortalWebAppDataSet.GeneralSettingsDataTable table = spds.GeneralSettings;
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
+            PortalWebAppDataSet.GeneralSettingsDataTable table = ds.GeneralSettings;
 
             var q = from t in table
                     where t.SettingName == setting
@@ -200,7 +200,7 @@ namespace PortalWebApp
             {
                 row.SettingValue = value;
 
-                spds.Hosts.AcceptChanges();
+                ds.Hosts.AcceptChanges();
             }
             else
             {
@@ -211,7 +211,7 @@ namespace PortalWebApp
 
                 table.AddGeneralSettingsRow(row);
             }
-            DataSetHelper.SaveData(spds);
+            DataSetHelper.SaveData(ds);
         }
 
         // overloaded method for batch changes; no need to get data any more than I have to
