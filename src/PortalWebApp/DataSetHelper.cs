@@ -106,9 +106,10 @@ namespace PortalWebApp
                 try
                 {
                     XmlSerializer s = new XmlSerializer(typeof(PortalWebAppDataSet));
-                    TextReader r = new StreamReader(FilePath);
-                    ds = (PortalWebAppDataSet)s.Deserialize(r);
-                    r.Close();
+                    using (TextReader r = new StreamReader(FilePath))
+                    {
+                        ds = (PortalWebAppDataSet)s.Deserialize(r);
+                    }
                 }
                 catch (FileNotFoundException)
                 {
@@ -152,9 +153,10 @@ namespace PortalWebApp
                 try
                 {
                     XmlSerializer x = new XmlSerializer(typeof(PortalWebAppDataSet));
-                    TextWriter w = new StreamWriter(FilePath);
-                    x.Serialize(w, ds);
-                    w.Close();
+                    using (TextWriter w = new StreamWriter(FilePath))
+                    {
+                        x.Serialize(w, ds);
+                    }
                 }
                 catch
                 {

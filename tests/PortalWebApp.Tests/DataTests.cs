@@ -59,6 +59,19 @@ namespace PortalWebApp.Tests
 
             Assert.Equal("Second name", GeneralSettingsDAO.Select("PortalName"));
         }
+
+        [Fact]
+        public void AFileThatCannotBeReadIsReleasedSoTheNextSaveCanReplaceIt()
+        {
+            PortalWebAppDataSet ds = DataSetHelper.GetData();
+            File.WriteAllText(DataFile, "<PortalWebAppDataSet");
+            File.SetLastWriteTime(DataFile, DateTime.Now.AddSeconds(5));
+            Assert.Throws<InvalidOperationException>(() => DataSetHelper.GetData());
+
+            DataSetHelper.SaveData(ds);
+
+            Assert.Equal(ds.GeneralSettings.Count, DataSetHelper.GetData().GeneralSettings.Count);
+        }
     }
 
     public class ActivationTests : DataTest
