@@ -15,7 +15,7 @@ namespace System.DirectoryServices
     /// <summary>
     /// An entry of the directory, reached through an LDAP path
     /// </summary>
-    public class DirectoryEntry
+    public class DirectoryEntry : IDisposable
     {
         private readonly string server;
         private readonly string username;
@@ -119,6 +119,13 @@ namespace System.DirectoryServices
         {
             get { return this.server; }
         }
+
+        /// <summary>
+        /// Releases the entry; the stand-in holds no connection between calls
+        /// </summary>
+        public void Dispose()
+        {
+        }
     }
 
     /// <summary>
@@ -143,7 +150,7 @@ namespace System.DirectoryServices
     /// <summary>
     /// Searches the directory below an entry
     /// </summary>
-    public class DirectorySearcher
+    public class DirectorySearcher : IDisposable
     {
         private readonly DirectoryEntry searchRoot;
 
@@ -179,6 +186,13 @@ namespace System.DirectoryServices
             string accountName = Regex.Replace(match.Groups[1].Value, @"\\([0-9a-fA-F]{2})", m => ((char)Convert.ToInt32(m.Groups[1].Value, 16)).ToString());
             Dictionary<string, string> entry = DirectoryEntry.FindEntry(DirectoryEntry.NamingContext(this.searchRoot.Server), accountName, e => true);
             return entry == null ? null : new SearchResult("LDAP://" + this.searchRoot.Server + "/" + entry["dn"], entry);
+        }
+
+        /// <summary>
+        /// Releases the searcher; the stand-in holds no connection between calls
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 

@@ -23,9 +23,11 @@ namespace PortalWebApp
         {
             try
             {
-                DirectoryEntry entry = new DirectoryEntry(String.Format("LDAP://{0}/rootDSE", domain));
-                string distinguishedName = (string)entry.Properties["defaultnamingcontext"].Value;
-                _path = String.Format("LDAP://{0}", distinguishedName.Replace("DC=", "").Replace(",", "."));
+                using (DirectoryEntry entry = new DirectoryEntry(String.Format("LDAP://{0}/rootDSE", domain)))
+                {
+                    string distinguishedName = (string)entry.Properties["defaultnamingcontext"].Value;
+                    _path = String.Format("LDAP://{0}", distinguishedName.Replace("DC=", "").Replace(",", "."));
+                }
             }
             catch
             {
@@ -39,14 +41,20 @@ namespace PortalWebApp
         public bool IsAuthenticated(string domain, string username, string pwd)
         {
             string domainAndUsername = domain + @"\" + username;
+            if (String.IsNullOrEmpty(_path))
+            {
+                //the domain could not be read when this was created; an empty path would bind to this machine's own domain
+                return false;
+            }
             DirectoryEntry entry = new DirectoryEntry(_path, domainAndUsername, pwd);
+            DirectorySearcher search = null;
 
             try
             {
                 //Bind to the native AdsObject to force authentication.
                 Object obj = entry.NativeObject;
 
-                DirectorySearcher search = new DirectorySearcher(entry);
+                search = new DirectorySearcher(entry);
 
                 search.Filter = "(SAMAccountName=" + EscapeLdapFilterValue(username) + ")";
                 search.PropertiesToLoad.Add("cn");
@@ -64,6 +72,14 @@ namespace PortalWebApp
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (search != null)
+                {
+                    search.Dispose();
+                }
+                entry.Dispose();
             }
 
             return true;
