@@ -4,6 +4,7 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -226,7 +227,7 @@ namespace PortalWebApp
             IPAddress[] ipaArray = host.AddressList;
             foreach (IPAddress ipaAddress in ipaArray)
             {
-                if (!ipaAddress.ToString().Equals("127.0.0.1"))
+                if (ipaAddress.AddressFamily == AddressFamily.InterNetwork && !ipaAddress.ToString().Equals("127.0.0.1"))
                 {    
                     localIP = string.Format("({0})", ipaAddress.ToString());
                     break;
